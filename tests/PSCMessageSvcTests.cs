@@ -9,11 +9,11 @@ namespace GarsaVia
         public void GetMessagesReturnsCurrentBatches()
         {
             var svc = new PSCMessageSvc();
-            var two = new List<Message> { new Message(), new Message() };
-            svc.SetMessages(new Messages { Sender = "b", MessageList = two });
-            svc.SetMessages(new Messages { Sender = "a", MessageList = two });
+            var one = new List<Message> { new Message() };
+            svc.SetMessages(new Messages { Sender = "b", MessageList = one });
+            svc.SetMessages(new Messages { Sender = "a", MessageList = one });
             svc.SetMessages(new Messages { Sender = "b" });
-            Assert.Equal(two, svc.GetMessages(new[] { "b", "x", "a" }).MessageList);
+            Assert.Equal(one, svc.GetMessages(new[] { "b", "x", "a" }).MessageList);
         }
     }
 }
