@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using System.Threading;
 
 namespace GarsaVia
 {
@@ -40,7 +41,7 @@ namespace GarsaVia
             host.AddServiceEndpoint(typeof(IPSCMessageSvc), new BasicHttpBinding(), address);
             host.Open();
             Console.WriteLine(address);
-            System.Threading.Thread.Sleep(-1);
+            Thread.Sleep(Timeout.Infinite);
         }
     }
 }
